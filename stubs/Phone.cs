@@ -58,8 +58,8 @@ namespace WindowsPhoneGame1
         /// <param name="gameTime">Provides a snapshot of timing values.</param>
         protected override void Update(GameTime gameTime)
         {
-            // Mouse.GetState reads SDL's global mouse state, which X11 leaves unchanged while a
-            // button is held, so the finger follows the window's own mouse state instead.
+            // Mouse.GetState reads SDL's global mouse state, which on X11 does not follow the
+            // pointer while a button is held, so the finger reads the window's mouse state.
             int x, y;
             bool finger = (SDL_GetMouseState(out x, out y) & SdlButtonLeftMask) != 0;
             if (finger || lastFinger)
