@@ -70,7 +70,7 @@ namespace WindowsPhoneGame1.Tests
         /// </summary>
         static void Tap(Game1 game, float x, float y)
         {
-            addTouch.Invoke(null, new object[] { 0, TouchLocationState.Pressed, new Vector2(x, y) });
+            Touch(game, TouchLocationState.Pressed, x, y, 0);
             Touch(game, TouchLocationState.Released, x, y, 2);
         }
 
