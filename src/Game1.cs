@@ -140,10 +140,12 @@ namespace WindowsPhoneGame1
             // Allows the game to exit
             if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
             {
-                // Back exits only from the main menu. From any other screen it returns to the menu
-                // and flags a new game, so the stars are reshuffled on the next hold.
+                // Back exits only from the main menu, saving the high score first. From any other
+                // screen it returns to the menu and flags a new game, so the stars are reshuffled
+                // on the next hold.
                 if (menu)
                 {
+                    SaveToFile();
                     this.Exit();
                 }
                 else
@@ -567,8 +569,8 @@ namespace WindowsPhoneGame1
             Vector2 fontOrigin5 = Font1.MeasureString(playShow) / 2;
             
             // The high score is updated here in Draw rather than in Update, so it can lag one
-            // frame behind the score. It reaches the file only through SaveToFile on the next hold
-            // or a clear.
+            // frame behind the score. It reaches the file through SaveToFile on the next hold, a
+            // clear or Back on the menu.
             if (score > highscore)
             {
                 highscore = score;

@@ -267,6 +267,7 @@ namespace WindowsPhoneGame1.Tests
         [Fact]
         public void BackReturnsToTheMenuAndExitsFromIt()
         {
+            WriteSave("0");
             using (Phone game = NewGame())
             {
                 bool exiting = false;
@@ -278,12 +279,17 @@ namespace WindowsPhoneGame1.Tests
                 Assert.False(Get<bool>(game, "howtoplay"));
 
                 Tap(game, 375, 130);
+                Throw(game);
                 Back(game);
                 Assert.True(Get<bool>(game, "menu"));
                 Assert.False(exiting);
 
                 Back(game);
                 Assert.True(exiting);
+                // The last round's high score is saved on the way out.
+                int high = Get<int>(game, "highscore");
+                Assert.True(high > 0);
+                Assert.Equal(high.ToString(), ReadSave());
             }
         }
 
