@@ -375,19 +375,15 @@ namespace WindowsPhoneGame1
                     // damping.
                     if (snapped)
                     {
-                        float ugh7 = (fingerX - circleX) / 5;
-                        float ugh8 = (fingerY - circleY) / 5;
-                        circleVelocityX += ugh7;
-                        circleVelocityY += ugh8;
+                        circleVelocityX += (fingerX - circleX) / 5;
+                        circleVelocityY += (fingerY - circleY) / 5;
                         circleVelocityX *= friction / 1.3f;
                         circleVelocityY *= friction / 1.3f;
                     }
                     else
                     {
-                        float ugh3 = (fingerX - circleX) / 20;
-                        float ugh4 = (fingerY - circleY) / 20;
-                        circleVelocityX += ugh3;
-                        circleVelocityY += ugh4;
+                        circleVelocityX += (fingerX - circleX) / 20;
+                        circleVelocityY += (fingerY - circleY) / 20;
                         circleVelocityX *= friction / 1.4f;
                         circleVelocityY *= friction / 1.4f;
                     }
